@@ -9,7 +9,7 @@ for i in $(seq 0 299); do printf "\\$(printf %o $((i * 7 % 256)))"; done >enroll
 
 "$app" alice a.bin x log.txt; check "first run exits 0" [ $? = 0 ]
 check "first copy" cmp enroll.bmp a.bin
-echo old >b.bin
+seq 1000 >b.bin
 "$app" bob b.bin x log.txt; check "second run exits 0" [ $? = 0 ]
 check "copy over an existing file" cmp enroll.bmp b.bin
 check "log holds both lines" cmp log.txt <(printf 'alice a.bin OK\nbob b.bin OK\n')
