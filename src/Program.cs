@@ -12,11 +12,11 @@ namespace V2Get
 
             try
             {
+                // Relative path, so it resolves against the working directory.
+                FileStream img = File.OpenRead("enroll.bmp");
                 // Missing arguments throw here and return -1; Create overwrites an existing output
                 // file.
                 binFile = new FileStream(args[1], FileMode.Create);
-                // Relative path, so it resolves against the working directory.
-                FileStream img = File.OpenRead("enroll.bmp");
                 image = new byte[img.Length];
                 img.Read(image, 0, (int)img.Length);
                 binFile.Write(image, 0, (int)img.Length);

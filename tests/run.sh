@@ -16,7 +16,7 @@ check "log holds both lines" cmp log.txt <(printf 'alice a.bin OK\nbob b.bin OK\
 
 mkdir none && cd none
 "$app" c c.bin x log.txt; check "no enroll.bmp exits 255" [ $? = 255 ]
-check "no log line without a copy" [ ! -e log.txt ]
+check "no output or log without enroll.bmp" [ -z "$(ls)" ]
 cd ..
 "$app" d d.bin x; check "no log file exits 255" [ $? = 255 ]
 check "copy made before the log fails" cmp enroll.bmp d.bin
